@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Full-screen overlay that fades from opaque to clear at 0.1 per second, about 10 seconds, then
+/// stays clamped at 0. Negative depth keeps it above other GUI.
+/// </summary>
+public class fade_2 : MonoBehaviour {
+	public Texture2D myGUITexture;
+	private float alpha = 1.0f;
+	private float fadeDir = -1f;
+	private float fadeSpeed = 0.1f;
+
+	private int drawDepth = -1000; //setting depth to show me the texture
+
+	void OnGUI() {
+		alpha += fadeDir * fadeSpeed * Time.deltaTime; //increasing or decreasing to aplha to over / under 1
+		alpha = Mathf.Clamp01(alpha); //make sure alpha is not over 1
+				
+		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha); //set the alpha channel of my GUI color
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), myGUITexture); //draw texture to fill the screen
+		GUI.depth = drawDepth; // making sure the texture appair on top
+	
+		
+	}
+	
+	
+}
