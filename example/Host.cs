@@ -99,7 +99,7 @@ public class Host
         {
             script = Object.FindObjectOfType<DadGame>();
         }
-        MethodInfo method = script.GetType().GetMethod(methodName);
+        MethodInfo method = script.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
         if (method == null || method.GetParameters().Length != arguments.Length)
         {
             Console.WriteLine("no button here calls " + press);
