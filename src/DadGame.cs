@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -36,8 +37,8 @@ public class DadGame : MonoBehaviour {
 
 
     /// <summary>
-    /// Static, so the value carries across scene loads, and Start does not reset it. 1 runs the
-    /// countdown and 0 holds it.
+    /// 1 runs the countdown and 0 holds it. Start sets 0, so each load counts only from
+    /// skip_button.
     /// </summary>
     public static int stopTimer = 0;
     /// <summary>
@@ -76,6 +77,7 @@ public class DadGame : MonoBehaviour {
     void Start()
     {
         offjoystick = 0;
+        stopTimer = 0;
         ClearCount = 1;
         FailCount = 1;
         chancetimer = 45f;
@@ -176,7 +178,7 @@ public class DadGame : MonoBehaviour {
     }
     /// <summary>
     /// The rewarded ad is offered only while "Watch" is below 4. Otherwise the level fails after 1
-    /// second.
+    /// second of real time, which also passes while the second chance holds time at 0.
     /// </summary>
     public void RewardVideo()
     {
@@ -186,7 +188,12 @@ public class DadGame : MonoBehaviour {
 
         }
         else
-            Invoke("Failed", 1);
+            StartCoroutine(FailedAfter(1));
+    }
+    IEnumerator FailedAfter(float seconds)
+    {
+        yield return new WaitForSecondsRealtime(seconds);
+        Failed();
     }
     /// <summary>
     /// Toggles the instruction panel. When disscontrols is true, the next press shows the panel.

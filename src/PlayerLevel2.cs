@@ -43,7 +43,7 @@ public class PlayerLevel2 : MonoBehaviour {
             
             storecount = 0;
         }
-        if (homecount.Equals(1) && Vector3.Distance(transform.position, MarketPoint.transform.position) < 2)
+        if (homecount.Equals(1) && MarketPoint.activeSelf && Vector3.Distance(transform.position, MarketPoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             Invoke("LevelClear", 3);

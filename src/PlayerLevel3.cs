@@ -36,7 +36,7 @@ public class PlayerLevel3 : MonoBehaviour {
             storecount = 0;
         }
 
-        if (homecount.Equals(1) && Vector3.Distance(transform.position, WifePoint.transform.position) < 2)
+        if (homecount.Equals(1) && WifePoint.activeSelf && Vector3.Distance(transform.position, WifePoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             hlist.SetActive(false);

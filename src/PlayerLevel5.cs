@@ -34,7 +34,7 @@ public class PlayerLevel5 : MonoBehaviour
             storecount = 0;
         }
 
-        if (homecount.Equals(1) && Vector3.Distance(transform.position, homepoint.transform.position) < 2)
+        if (homecount.Equals(1) && homepoint.activeSelf && Vector3.Distance(transform.position, homepoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fade_2>().enabled = true;
             Invoke("clear", 3);
@@ -56,7 +56,7 @@ public class PlayerLevel5 : MonoBehaviour
             Invoke("Home", 1);
             Invoke("OnControl", 10);
         }
-        if (coll.gameObject.tag.Equals("HomePoint"))
+        if (coll.gameObject.tag.Equals("HomePoint") && homepoint.activeSelf)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fade_2>().enabled = true;
             Invoke("clear", 3);

@@ -34,7 +34,7 @@ public class PlayerLevel6 : MonoBehaviour {
             storecount = 0;
         }
 
-        if (homecount.Equals(1) && Vector3.Distance(transform.position, officepoint.transform.position) < 2)
+        if (homecount.Equals(1) && officepoint.activeSelf && Vector3.Distance(transform.position, officepoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             Invoke("clear", 3);

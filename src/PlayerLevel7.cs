@@ -33,7 +33,7 @@ public class PlayerLevel7 : MonoBehaviour {
             storecount = 0;
         }
 
-        if (homecount.Equals(1) && Vector3.Distance(transform.position, homepoint.transform.position) < 2)
+        if (homecount.Equals(1) && homepoint.activeSelf && Vector3.Distance(transform.position, homepoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             Invoke("clear", 5);

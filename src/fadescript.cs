@@ -14,7 +14,8 @@ public class fadescript : MonoBehaviour {
 	private int drawDepth = -1000; //setting depth to show me the texture
 
 	void OnGUI() {
-		alpha += fadeDir * fadeSpeed * Time.deltaTime; //increasing or decreasing to aplha to over / under 1
+		if (Event.current.type == EventType.Repaint) //OnGUI runs once per event, so step alpha once a frame
+			alpha += fadeDir * fadeSpeed * Time.deltaTime; //increasing or decreasing to aplha to over / under 1
 		alpha = Mathf.Clamp01(alpha); //make sure alpha is not over 1
 				
 		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha); //set the alpha channel of my GUI color

@@ -1,9 +1,11 @@
 // Stand-in for the Unity engine, which cannot run here. It is not Unity: it holds only the members
 // that src/ calls, and Engine, a small player loop that runs the scripts as Unity does (a build
-// list of scenes, frames that call Awake, Start, Update, the Invokes that are due and OnGUI, and
-// scene loads at the end of a frame). Nothing is drawn or heard: GUI.DrawTexture only records the
-// colour it would draw with, and AudioSource plays nothing.
+// list of scenes, frames that call Awake, Start, Update, the Invokes that are due, the coroutines
+// whose real-time wait is over, and OnGUI once for the Layout event and once for Repaint, and scene
+// loads at the end of a frame). Nothing is drawn or heard: GUI.DrawTexture only records the colour
+// it would draw with, and AudioSource plays nothing.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -118,6 +120,11 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Call { target = this, method = methodName, time = Engine.time + time });
         }
 
+        public void StartCoroutine(IEnumerator routine)
+        {
+            Engine.Resume(this, routine);
+        }
+
         public static void print(object message)
         {
             Console.WriteLine(message);
@@ -135,18 +142,23 @@ namespace UnityEngine
             public MonoBehaviour target;
             public string method;
             public float time;
+            public IEnumerator routine;
         }
 
         public static List<GameObject> objects = new List<GameObject>();
         public static List<Call> invokes = new List<Call>();
+        // Coroutines waiting on a WaitForSecondsRealtime, due in real time.
+        public static List<Call> waits = new List<Call>();
         // Game time: it moves by Time.timeScale, so 0 holds the Invokes too.
         public static float time;
+        public static float realtime;
         public static bool quit;
 
         public static bool Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
+            realtime += seconds;
             GUI.drawn.Clear();
             foreach (MonoBehaviour script in Scripts())
             {
@@ -172,6 +184,14 @@ namespace UnityEngine
                 invokes.Remove(call);
                 Send(call.target, call.method);
             }
+            foreach (Call wait in waits.FindAll(call => call.time <= realtime))
+            {
+                waits.Remove(wait);
+                Resume(wait.target, wait.routine);
+            }
+            Event.current = new Event { type = EventType.Layout };
+            Message("OnGUI");
+            Event.current = new Event { type = EventType.Repaint };
             Message("OnGUI");
             return SceneManagement.SceneManager.LoadPending();
         }
@@ -184,6 +204,17 @@ namespace UnityEngine
                 {
                     Send(script, methodName);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs a coroutine to its next yield, a WaitForSecondsRealtime, and keeps it until then.
+        /// </summary>
+        public static void Resume(MonoBehaviour target, IEnumerator routine)
+        {
+            if (routine.MoveNext())
+            {
+                waits.Add(new Call { target = target, routine = routine, time = realtime + ((WaitForSecondsRealtime)routine.Current).seconds });
             }
         }
 
@@ -213,6 +244,16 @@ namespace UnityEngine
             {
                 method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, arguments.Length == 0 ? null : arguments, null);
             }
+        }
+    }
+
+    public class WaitForSecondsRealtime
+    {
+        public float seconds;
+
+        public WaitForSecondsRealtime(float time)
+        {
+            seconds = time;
         }
     }
 
@@ -403,6 +444,18 @@ namespace UnityEngine
         }
     }
 
+    public enum EventType
+    {
+        Repaint = 7,
+        Layout = 8
+    }
+
+    public class Event
+    {
+        public static Event current;
+        public EventType type;
+    }
+
     /// <summary>
     /// Draws nothing: drawn keeps the alpha of each texture drawn over the screen this frame.
     /// </summary>
@@ -414,7 +467,10 @@ namespace UnityEngine
 
         public static void DrawTexture(Rect position, Texture2D image)
         {
-            drawn.Add(color.a);
+            if (Event.current.type == EventType.Repaint)
+            {
+                drawn.Add(color.a);
+            }
         }
     }
 }
@@ -474,8 +530,8 @@ namespace UnityEngine.SceneManagement
         }
 
         /// <summary>
-        /// At the end of a frame: the old scene's objects and their Invokes go, and the asked-for
-        /// scene's objects are made. Statics and PlayerPrefs stay.
+        /// At the end of a frame: the old scene's objects, Invokes and coroutines go, and the
+        /// asked-for scene's objects are made. Statics and PlayerPrefs stay.
         /// </summary>
         public static bool LoadPending()
         {
@@ -485,6 +541,7 @@ namespace UnityEngine.SceneManagement
             }
             Engine.objects.Clear();
             Engine.invokes.Clear();
+            Engine.waits.Clear();
             active = build[pending];
             pending = -1;
             active.create();

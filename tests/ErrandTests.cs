@@ -7,6 +7,8 @@ public class ErrandTests : Play
     public void Level2WifeThenMarket()
     {
         Enter(1);
+        Do("walk MarketPoint", "wait 3.1");
+        Assert.False(Shows("clear"));
         Do("walk WifePoint", "wait 0.1");
         Assert.True(Shows("list") && host.Find("player0").GetComponent<Animation>()["Talk"].enabled);
         Assert.False(Shows("playscreen") || Shows("joystick_player0"));
@@ -23,6 +25,8 @@ public class ErrandTests : Play
     public void Level3MarketThenWife()
     {
         Enter(2);
+        Do("walk WifePoint", "wait 3.1");
+        Assert.False(Shows("clear"));
         Do("walk MarketPoint");
         Assert.True(Shows("list") && Shows("playscreen"));
         Assert.False(Shows("MarketPoint"));
@@ -63,6 +67,8 @@ public class ErrandTests : Play
     public void Level5StoreThenHomeAlsoThroughTriggers()
     {
         Enter(4);
+        Do("walk homepoint", "wait 3.1");
+        Assert.False(Shows("clear"));
         Do("walk storpoint");
         Assert.True(Shows("list"));
         Do("wait 10.1");
@@ -79,6 +85,8 @@ public class ErrandTests : Play
     public void Level6TableThenOffice()
     {
         Enter(5);
+        Do("walk officepoint", "wait 3.1");
+        Assert.False(Shows("clear"));
         Do("walk tablepoint");
         Assert.True(Shows("list"));
         Do("wait 1.1");
@@ -97,6 +105,8 @@ public class ErrandTests : Play
     public void Level7StoreThenHome()
     {
         Enter(6);
+        Do("walk homepoint", "wait 5.1");
+        Assert.False(Shows("clear"));
         Do("walk storepoint");
         Assert.True(Shows("list"));
         Do("wait 1.1");

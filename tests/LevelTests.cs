@@ -61,6 +61,10 @@ public class LevelTests : Play
         Assert.Equal(1, Time.timeScale);
         Do("wait 2.1");
         Assert.True(Shows("fail"));
+        // Past the watch limit, the ad option fails the level though the chance holds time at 0.
+        PlayerPrefs.SetInt("Watch", 4);
+        Do("click Restart", "click skip_button", "wait 120.1", "click RewardVideo", "wait 1.1");
+        Assert.True(Shows("fail"));
     }
 
     [Fact]
@@ -108,7 +112,7 @@ public class LevelTests : Play
         Assert.True(Shows("fail"));
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(1, Printed("LevelFailedAdCall"));
-        Do("click Resume", "wait 0.1");
+        Do("click RewardVideo", "wait 1.1");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(1, Printed("LevelFailedAdCall"));
     }
