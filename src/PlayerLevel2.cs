@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Errand: within 1 unit of WifePoint, shows the list and plays Talk, then returns control after 5
-/// seconds. Within 2 units of MarketPoint, fades and clears after 3 seconds. storecount and
-/// homecount make each step fire once.
+/// seconds. Within 2 units of MarketPoint, fades and clears after 3 seconds. wifecount and
+/// marketcount make each step fire once.
 /// </summary>
 public class PlayerLevel2 : MonoBehaviour {
     public GameObject WifePoint;
@@ -13,8 +13,8 @@ public class PlayerLevel2 : MonoBehaviour {
     public AnimationClip Talk;
 
 
-    private int storecount;
-    private int homecount;
+    private int wifecount;
+    private int marketcount;
   
 
     void Start()
@@ -25,13 +25,13 @@ public class PlayerLevel2 : MonoBehaviour {
         list.SetActive(false);
         WifePoint.SetActive(true);
         MarketPoint.SetActive(false);
-        storecount = 1;
-        homecount = 1;
+        wifecount = 1;
+        marketcount = 1;
     }
 	// Update is called once per frame
 	void Update () {
 
-        if (storecount.Equals(1) && Vector3.Distance(transform.position, WifePoint.transform.position) < 1)
+        if (wifecount.Equals(1) && Vector3.Distance(transform.position, WifePoint.transform.position) < 1)
         {
             FindObjectOfType<DadGame>().playscreen.SetActive(false);
             FindObjectOfType<DadGame>().map.SetActive(false);
@@ -41,13 +41,13 @@ public class PlayerLevel2 : MonoBehaviour {
             Invoke("ControlON", 5);
             GetComponent<Animation>().CrossFade(Talk.name, 0.1f, PlayMode.StopAll);
             
-            storecount = 0;
+            wifecount = 0;
         }
-        if (homecount.Equals(1) && MarketPoint.activeSelf && Vector3.Distance(transform.position, MarketPoint.transform.position) < 2)
+        if (marketcount.Equals(1) && MarketPoint.activeSelf && Vector3.Distance(transform.position, MarketPoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             Invoke("LevelClear", 3);
-            homecount = 0;
+            marketcount = 0;
         }
 	}
     void ControlON()

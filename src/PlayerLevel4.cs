@@ -14,7 +14,7 @@ public class PlayerLevel4 : MonoBehaviour {
     public GameObject MedicalList;
     
 
-    private int storecount;
+    private int hospitalcount;
     /// <summary>
     /// Not set in Start, so it stays 0 and the home check is inactive until the hospital step sets
     /// it to 1.
@@ -28,12 +28,12 @@ public class PlayerLevel4 : MonoBehaviour {
         HospitalBaby.SetActive(false);
         HospitalPoint.SetActive(true);
         HomePoint.SetActive(false);
-        storecount = 1;
+        hospitalcount = 1;
     }
     // Update is called once per frame
     void Update()
     {
-        if (storecount.Equals(1) && Vector3.Distance(transform.position, HospitalPoint.transform.position) < 1)
+        if (hospitalcount.Equals(1) && Vector3.Distance(transform.position, HospitalPoint.transform.position) < 1)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             BackBaby.SetActive(false);
@@ -42,7 +42,7 @@ public class PlayerLevel4 : MonoBehaviour {
             Invoke("Home", 1);
             Invoke("listOn", 3);            
             Invoke("controlON", 16);
-            storecount = 0;
+            hospitalcount = 0;
             // Enables the home check only after the hospital visit.
             homecount = 1;
         }

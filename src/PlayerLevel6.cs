@@ -11,34 +11,34 @@ public class PlayerLevel6 : MonoBehaviour {
     public GameObject list;
     public GameObject donelist;
 
-    private int storecount;
-    private int homecount;
+    private int tablecount;
+    private int officecount;
 
     void Start()
     {
         tablepoint.SetActive(true);
         officepoint.SetActive(false);
         list.SetActive(false);
-        storecount = 1;
-        homecount = 1;
+        tablecount = 1;
+        officecount = 1;
     }
 	// Update is called once per frame
 	void Update () {
 
-        if (storecount.Equals(1) && Vector3.Distance(transform.position, tablepoint.transform.position) < 1)
+        if (tablecount.Equals(1) && Vector3.Distance(transform.position, tablepoint.transform.position) < 1)
         {
             list.SetActive(true);
             Invoke("Home", 1);
             Invoke("eatdone", 6);
             Invoke("OnControl", 15);
-            storecount = 0;
+            tablecount = 0;
         }
 
-        if (homecount.Equals(1) && officepoint.activeSelf && Vector3.Distance(transform.position, officepoint.transform.position) < 2)
+        if (officecount.Equals(1) && officepoint.activeSelf && Vector3.Distance(transform.position, officepoint.transform.position) < 2)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<fadescript>().enabled = true;
             Invoke("clear", 3);
-            homecount = 0;
+            officecount = 0;
         }
 	}
     void eatdone()
