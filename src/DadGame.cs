@@ -190,9 +190,9 @@ public class DadGame : MonoBehaviour {
         else
             StartCoroutine(FailedAfter(1));
     }
-    IEnumerator FailedAfter(float seconds)
+    IEnumerator FailedAfter(float delay)
     {
-        yield return new WaitForSecondsRealtime(seconds);
+        yield return new WaitForSecondsRealtime(delay);
         Failed();
     }
     /// <summary>

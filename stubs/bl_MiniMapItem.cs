@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class bl_MiniMapItem : MonoBehaviour
 {
-    public void DestroyItem(bool inmediate)
+    public void DestroyItem(bool immediate)
     {
         enabled = false;
     }
